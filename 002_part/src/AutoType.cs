@@ -21,7 +21,7 @@ public class AutoType : MonoBehaviour {
         StopAllCoroutines();
         m_fill = true;
         mes = TalkToggleFSM.FsmVariables.GetFsmString(FSMStringMes).Value;
-        TObj.text = message;  
+        TObj.text = mes;  
         TalkToggleFSM.SendEvent(FSMFinishedEvent);
     }
 
