@@ -35,7 +35,7 @@ public class ScriptTests
 		Input.axes["Mouse Y"] = 1000;
 		Input.axes["Mouse ScrollWheel"] = -5;
 		Frame(orbit, 0.1f);
-		Assert.Equal((10, -20, 20), (orbit.w, orbit.s, orbit.distance));
+		Assert.Equal((10, -20, 20, -20), (orbit.w, orbit.s, orbit.distance, orbit.y));
 		orbit.ResetPos();
 		Assert.Equal((0, 0, 10), (orbit.w, orbit.s, orbit.distance));
 	}

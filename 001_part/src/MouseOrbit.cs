@@ -59,6 +59,7 @@ public partial class MouseOrbit : MonoBehaviour
 			// At xSpeed 250, one unit of mouse movement turns the view by 5 degrees.
 			this.x += Input.GetAxis("Mouse X") * this.xSpeed * 0.02f;
 			this.y -= Input.GetAxis("Mouse Y") * this.ySpeed * 0.02f;
+			this.y = ClampAngle(this.y, this.yMinLimit, this.yMaxLimit);
 		}
 
 		if (Input.GetMouseButton(2))
