@@ -72,7 +72,7 @@ public partial class MouseOrbit : MonoBehaviour
 
 		if (this.scrollON)
 		{
-			this.distance += Input.GetAxis("Mouse ScrollWheel") * (- this.scrollSpeed);
+			this.distance += Input.GetAxis("Mouse ScrollWheel") * -this.scrollSpeed;
 			this.distance = Mathf.Clamp(this.distance, this.cameraDistanceMin, this.cameraDistanceMax);
 		}
 
@@ -88,7 +88,7 @@ public partial class MouseOrbit : MonoBehaviour
 		{
 			// When the game is paused, deltaTime is zero and a lerp would never move, so the
 			// camera snaps to the target pose instead.
-			if (!(Time.timeScale <= 0))
+			if (Time.timeScale > 0)
 			{
 				this.transform.rotation = Quaternion.Lerp(this.fromRotation, this.rotation, Time.deltaTime * this.lerpSpeed);
 				this.transform.position = Vector3.Lerp(this.fromPosition, this.position, Time.deltaTime * this.lerpSpeed);
@@ -110,8 +110,8 @@ public partial class MouseOrbit : MonoBehaviour
 	public static float ClampAngle(float angle, float min, float max)
 	{
 		// A single wrap only, so angles beyond ±720 are not fully normalized before clamping.
-		if (!(angle >= -360)) angle += 360;
-		if (!(angle <= 360)) angle -= 360;
+		if (angle < -360) angle += 360;
+		if (angle > 360) angle -= 360;
 		return Mathf.Clamp(angle, min, max);
 	}
 }
